@@ -1,0 +1,24 @@
+using System;
+
+namespace BDFramework.Mgr
+{
+    /// <summary>
+    /// Manager lifecycle is Init, Start, then Update. Instances and class data are looked up by
+    /// type name.
+    /// </summary>
+    public interface IMgr
+    {
+        void Init();
+
+        void Start();
+
+        void Update();
+        
+        void CheckType(Type type);
+
+        T2 CreateInstance<T2>(string typeName, params object[] args) where T2: class;
+
+        ClassData GetCalssData(string typeName);
+    }
+    
+}
