@@ -164,7 +164,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         readonly string url;
         public DownloadHandler downloadHandler;
@@ -187,6 +187,9 @@ namespace UnityEngine.Networking
             }
             return new AsyncOperation();
         }
+
+        // Drops the downloaded bytes.
+        public void Dispose() => downloadHandler.data = null;
     }
 
     public class DownloadHandler

@@ -84,6 +84,7 @@ namespace DorraRo.HotFix.UI
                 Sprite spr = Sprite.Create(t2d, new Rect(0, 0, t2d.width, t2d.height), new Vector2(0.5f, 0.5f));
                 this.img_icon.sprite = spr;
             }
+            wr.Dispose();
         }
 
         /// <summary>
