@@ -8,6 +8,6 @@ namespace DorraRo.HotFix.UI
         /// <summary>
         /// 面板
         /// </summary>
-        public static DorraRo.HotFix.UI.UIGameBox GameBoxPanel { get; set; }
+        public static UIGameBox GameBoxPanel { get; set; }
     }
 }

@@ -45,7 +45,7 @@ namespace DorraRo.HotFix.UI
         void Awake()
         {
             Debug.Log("UIGameBox被调用了");
-            DorraRo.HotFix.UI.GameBoxApp.GameBoxPanel = this;
+            GameBoxApp.GameBoxPanel = this;
             uiDefaultPanel = transform.GetComponent<UIDefaultPanel>();
 
             text_tips = uiDefaultPanel.GetBind("Text_tips").GetComponent<Text>();
