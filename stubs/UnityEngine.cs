@@ -129,9 +129,7 @@ namespace UnityEngine
     public class Texture2D : Object
     {
         public int width, height;
-        byte[] data;
         public Texture2D(int width, int height) => (this.width, this.height) = (width, height);
-        public byte[] EncodeToPNG() => data;
 
         // Takes the size from a PNG's header: nothing is drawn, so pixels are not decoded.
         public bool LoadImage(byte[] data)
@@ -140,7 +138,6 @@ namespace UnityEngine
             {
                 return false;
             }
-            this.data = data;
             width = BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(16));
             height = BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20));
             return true;

@@ -67,8 +67,6 @@ namespace DorraRo.HotFix.UI
             wr.downloadHandler = texD1;
             yield return wr.SendWebRequest();
 
-            var width = 1024;
-            var high = 1024;
             // On failure only a log line is written and the sprite is left as it was.
             if (wr.isNetworkError || wr.isHttpError)
             {
@@ -76,9 +74,7 @@ namespace DorraRo.HotFix.UI
             }
             else
             {
-                Texture2D t2d = new Texture2D(width, high);
-                t2d = texD1.texture;
-                var bytes = t2d.EncodeToPNG();
+                Texture2D t2d = texD1.texture;
                 // The sprite covers the whole downloaded texture, whatever its size, with a
                 // centred pivot.
                 Sprite spr = Sprite.Create(t2d, new Rect(0, 0, t2d.width, t2d.height), new Vector2(0.5f, 0.5f));
