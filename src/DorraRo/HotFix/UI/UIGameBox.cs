@@ -16,7 +16,7 @@ namespace DorraRo.HotFix.UI
         Transform transform;
         UIDefaultPanel uiDefaultPanel;
 
-        RectTransform tr_panle;
+        RectTransform tr_panel;
         bool b_isArrow;
         List<ItemIcon> List_AppInfo;
 
@@ -52,7 +52,7 @@ namespace DorraRo.HotFix.UI
             btn_arrow = uiDefaultPanel.GetBind("Btn_arrow").GetComponent<Image>();
             obj_btnGame = uiDefaultPanel.GetBind("obj_game").gameObject;
 
-            tr_panle = uiDefaultPanel.GetBind("Plane").GetComponent<RectTransform>();
+            tr_panel = uiDefaultPanel.GetBind("Plane").GetComponent<RectTransform>();
             rectTr_Content = uiDefaultPanel.GetBind("Content").GetComponent<RectTransform>();
             rectTr_beginPos = uiDefaultPanel.GetBind("tr_beginpos").GetComponent<RectTransform>();
             rectTr_endPos = uiDefaultPanel.GetBind("tr_endpos").GetComponent<RectTransform>();
@@ -80,17 +80,17 @@ namespace DorraRo.HotFix.UI
             // clone.
             obj_btnGame.SetActive(false);
             //创建App信息
-            FnCreatAppInfo();
+            FnCreateAppInfo();
             // The panel starts closed, at inPos, with the arrow at beginPos; b_isArrow is false to
             // match.
             btn_arrow.rectTransform.anchoredPosition = rectTr_beginPos.anchoredPosition;
-            tr_panle.anchoredPosition = rectTr_inPos.anchoredPosition;
+            tr_panel.anchoredPosition = rectTr_inPos.anchoredPosition;
         }
 
         /// <summary>
         /// 创建App信息
         /// </summary>
-        private void FnCreatAppInfo()
+        private void FnCreateAppInfo()
         {
             if (List_AppInfo == null)
             {
@@ -123,12 +123,12 @@ namespace DorraRo.HotFix.UI
             if (b_isArrow)
             {
                 btn_arrow.gameObject.SetActive(false);
-                tr_panle.DOAnchorPos(rectTr_outPos.anchoredPosition, .3f).SetEase(Ease.Linear).OnComplete(FnGoOutOver);
+                tr_panel.DOAnchorPos(rectTr_outPos.anchoredPosition, .3f).SetEase(Ease.Linear).OnComplete(FnGoOutOver);
             }
             else
             {
                 btn_arrow.gameObject.SetActive(true);
-                tr_panle.DOAnchorPos(rectTr_inPos.anchoredPosition, .3f).SetEase(Ease.Linear).OnComplete(FnGoInOver);
+                tr_panel.DOAnchorPos(rectTr_inPos.anchoredPosition, .3f).SetEase(Ease.Linear).OnComplete(FnGoInOver);
             }
         }
 
