@@ -17,7 +17,7 @@ namespace DorraRo.HotFix.UI
         UIDefaultPanel uiDefaultPanel;
 
         RectTransform tr_panel;
-        bool b_isArrow;
+        bool b_isOut;
         List<ItemIcon> List_AppInfo;
 
         Text text_tips;
@@ -81,7 +81,7 @@ namespace DorraRo.HotFix.UI
             obj_btnGame.SetActive(false);
             //创建App信息
             FnCreateAppInfo();
-            // The panel starts closed, at inPos, with the arrow at beginPos; b_isArrow is false to
+            // The panel starts closed, at inPos, with the arrow at beginPos; b_isOut is false to
             // match.
             btn_arrow.rectTransform.anchoredPosition = rectTr_beginPos.anchoredPosition;
             tr_panel.anchoredPosition = rectTr_inPos.anchoredPosition;
@@ -119,8 +119,8 @@ namespace DorraRo.HotFix.UI
         {
             // When true, the panel is moving to or sits at outPos. The arrow is hidden during the
             // outward slide and shown again in FnGoOutOver.
-            b_isArrow = !b_isArrow;
-            if (b_isArrow)
+            b_isOut = !b_isOut;
+            if (b_isOut)
             {
                 btn_arrow.gameObject.SetActive(false);
                 tr_panel.DOAnchorPos(rectTr_outPos.anchoredPosition, .3f).SetEase(Ease.Linear).OnComplete(FnGoOutOver);
